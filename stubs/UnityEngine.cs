@@ -93,7 +93,7 @@ namespace UnityEngine
         {
             hit = new RaycastHit
             {
-                collider = Host.objects.Where(o => o.active).SelectMany(o => o.components).OfType<BoxCollider>()
+                collider = Host.ActiveComponents<BoxCollider>()
                     .Where(b => Math.Abs(ray.origin.x - b.center.x) <= b.size.x / 2 && Math.Abs(ray.origin.y - b.center.y) <= b.size.y / 2)
                     .OrderBy(b => b.center.z - b.size.z / 2).FirstOrDefault()
             };
@@ -134,12 +134,14 @@ namespace UnityEngine
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
 
+        internal static IEnumerable<T> ActiveComponents<T>() { return objects.Where(o => o.active).SelectMany(o => o.components).OfType<T>(); }
+
         public static void ReleaseMouseButton(int button) { Input.released = button; }
 
         /// <summary>Start before a behaviour's first Update, then Update; destroyed objects are skipped.</summary>
         public static void Frame()
         {
-            foreach (MonoBehaviour behaviour in objects.Where(o => o.active).SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray())
+            foreach (MonoBehaviour behaviour in ActiveComponents<MonoBehaviour>().ToArray())
             {
                 if (!objects.Contains(behaviour.gameObject)) continue;
                 if (!behaviour.started) { behaviour.started = true; Call(behaviour, "Start"); }
